@@ -1,0 +1,94 @@
+namespace PortalMobile.DataService
+{
+    using PortalMobile.ViewModels;
+    using System;
+    using Backend;
+    using System.Collections.ObjectModel;
+    using System.Threading.Tasks;
+    using PortalMobile.Models.Page;
+    using PortalMobile.Helpers;
+
+    public class HomePageArticlesDataService
+    {
+        private static HomePageArticlesDataService featuredArticlesDataService = null;
+
+        ArticleListPageViewModel articleListPageViewModel = new ArticleListPageViewModel()
+        {
+            FeaturedStories = new ObservableCollection<ArticleListPageViewModel>(), 
+            LatestStories = new ObservableCollection<ArticleListPageViewModel>()
+        };
+
+        public HomePageArticlesDataService()
+        {
+
+        }
+
+        public static HomePageArticlesDataService Instance //get only
+        {
+            // Lazy creation is not locked, so two threads reaching it at once can each build their
+            // own instance.
+            get { return featuredArticlesDataService ?? (featuredArticlesDataService = new HomePageArticlesDataService()); }
+        }
+
+        public ArticleListPageViewModel ArticleListPageViewModel
+        {
+            get
+            {
+                // The field is set at construction and never reassigned, so the fallback branch is
+                // not reached from the shown code.
+                return articleListPageViewModel ?? new ArticleListPageViewModel { FeaturedStories = new ObservableCollection<ArticleListPageViewModel>(), LatestStories = new ObservableCollection<ArticleListPageViewModel>() }; 
+            }
+
+        }
+
+        public async Task<ArticleListPageViewModel> PopulateDataFromApi ()
+        {
+
+                Backend.APIClient current = new Backend.APIClient(null);
+                Models.HomePageData x = await current.GetLatestArticles();
+
+            if (x != null)
+            {
+                foreach (var item in x.pages.data)
+                {
+                    string newPhoto = "";
+                    // Articles without a cover fall back to the bundled logo image; an article
+                    // with cover data but no attributes gives a null PhotoUrl.
+                    if(item.attributes.cover.data == null)
+                    {
+                        newPhoto = "logoGarlerel.png";
+                    }
+                    else
+                    {
+                        newPhoto = item.attributes.cover.data?.attributes.url;
+                    }
+
+                    // Entries are appended to the shared list and never cleared, so every call
+                    // adds the fetched articles again after those already there.
+                    articleListPageViewModel.LatestStories.Add(new ArticleListPageViewModel
+                    {
+                        ArticleTitle = item.attributes.title,
+                        PublishedDate = item.attributes.published.ToString(),
+                        ArticleId = item.id,
+                        PhotoUrl = newPhoto,
+                        Locale = item.attributes.locale
+
+                    }) ;
+                }
+
+                return articleListPageViewModel;
+            }
+
+            else
+            {
+
+                // When the backend returns null, callers get a fresh view model whose
+                // FeaturedStories and LatestStories are null, not the shared instance with empty
+                // lists.
+                return new ArticleListPageViewModel();
+            }
+
+        }
+
+    }
+}

@@ -1,0 +1,15 @@
+namespace PortalMobile.Helpers
+{
+    public static class StringInsentive
+    {
+        /// <summary>
+        /// Only case-folds. Accented letters are unchanged, and null text throws. Example: "ς" and
+        /// "σ" both become "σ".
+        /// </summary>
+        public static string RemoveAccent(this string text)
+        {
+            var res = text.ToUpperInvariant().ToLowerInvariant();
+            return res;
+        }
+    }
+}

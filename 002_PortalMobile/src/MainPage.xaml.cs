@@ -1,8 +1,6 @@
 using PortalMobile.Controls;
 using PortalMobile.DataService;
 using PortalMobile.Parameters;
-using PortalMobile.Services.Data;
-using PortalMobile.Services.Event;
 using PortalMobile.ViewModels;
 using PortalMobile.Views;
 using Syncfusion.ListView.XForms;

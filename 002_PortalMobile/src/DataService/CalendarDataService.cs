@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using PortalMobile.Backend;
 using PortalMobile.Models;
-using PortalMobile.Models.EventResponse;
 using PortalMobile.ViewModels;
 using Syncfusion.SfCalendar.XForms;
 using Xamarin.Forms.Internals;

@@ -5,7 +5,6 @@ namespace PortalMobile.DataService
     using Backend;
     using System.Collections.ObjectModel;
     using System.Threading.Tasks;
-    using PortalMobile.Models.Page;
     using PortalMobile.Helpers;
 
     public class HomePageArticlesDataService

@@ -30,7 +30,7 @@ namespace PortalMobile.Views
             base.OnAppearing ();
         }
 
-        void Handle_MonthChanged (object sender, MonthChangedEventArgs e)
+        async void Handle_MonthChanged (object sender, MonthChangedEventArgs e)
         {
             DateTime previousValue = e.PreviousValue;
             DateTime currentValue = e.CurrentValue;
@@ -48,7 +48,7 @@ namespace PortalMobile.Views
 
             // Replacing the BindingContext rebinds the calendar's DataSource to the returned
             // model's CalendarInlineEvents.
-            BindingContext = CalendarDataService.Instance.PopulateDataFromApi(start, end);
+            BindingContext = await CalendarDataService.Instance.PopulateDataFromApi(start, end);
         }
 
         [Obsolete]

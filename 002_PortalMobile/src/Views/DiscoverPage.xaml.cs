@@ -30,7 +30,7 @@ namespace PortalMobile.Views
                 string uuid = await client.GetListingLocationUuidByNameAsync(locationName);
                 // A null or empty result means the place was not found.
                 if (!string.IsNullOrEmpty(uuid)) {
-                    await Navigation.PushAsync(new ListingsPage(uuid, locationName, embedded: true));
+                    await Navigation.PushAsync(new ListingsPage(uuid, locationName, isLocation: true));
                 } else {
                     await DisplayAlert("Ανακαλύψτε", "Δεν βρέθηκε τοποθεσία: " + locationName, "OK");
                 }

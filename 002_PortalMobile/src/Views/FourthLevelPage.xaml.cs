@@ -31,13 +31,14 @@ namespace PortalMobile.Views
             // Cleared on every appearance so returning to this page rebuilds the list instead of
             // appending duplicate children.
             viewModel.FourthLevelItems.Clear();
+            viewModel.ParentTitle = ParentTitle;
 
             // Only entries whose ParentId equals this page's ParentId are listed; set ParentId
             // before the page appears, or a null one matches only entries with a null ParentId.
             List<MenuItemViewModel> items = DataService.MenuItemsDataService.Instance.MenuItemsViewModel.MenuItemsOtherLevels.Where(i => i.ParentId == ParentId).ToList();
             foreach(MenuItemViewModel item in items)
             {
-                // Each child row gets the page's ParentTitle so the header stays bound correctly.
+                // Each child row gets the page's ParentTitle as well.
                 var VM = new FourthLevelViewModel()
                 {
                     MenuItemId = item.MenuItemID,

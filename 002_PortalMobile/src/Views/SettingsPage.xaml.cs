@@ -8,14 +8,8 @@ using Xamarin.Forms.Xaml;
 namespace PortalMobile.Views
 {
     [Preserve(AllMembers = true)]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SettingsPage : ContentPage
     {
-		public SettingsPage ()
-		{
-			InitializeComponent ();
-		}
-
 		/// <summary>
 		/// Builds the whole page in code; the layout is a single ScrollView holding a StackLayout
 		/// with Spacing 0, so separators alone divide the rows.

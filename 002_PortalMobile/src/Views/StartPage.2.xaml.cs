@@ -722,7 +722,7 @@ namespace PortalMobile.Views
             foreach (var child in locationsPanel.Children)
             {
                 if (child is Button button)
-                    button.Clicked += OnLocationClicked;
+                    button.Clicked += OnLocationSelected;
             }
 
             locationsScrollView.Content = locationsPanel;

@@ -45,13 +45,13 @@ namespace PortalMobile.Views
                 {
                     // A chosen location takes priority over any category. When no location name
                     // was stored, the button text is used as the title.
-                    await Navigation.PushAsync(new ListingsPage(_selectedLocationUuid, _selectedLocationName ?? BtnLocations.Text, hasSearch: true));
+                    await Navigation.PushAsync(new ListingsPage(_selectedLocationUuid, _selectedLocationName ?? BtnLocations.Text, isLocation: true));
                 }
                 catch
                 {
                     // If the push fails, a new NavigationPage around the listings page becomes the
                     // app's root, so the current stack and this page are dropped.
-                    Application.Current.MainPage = new NavigationPage(new ListingsPage(_selectedLocationUuid, _selectedLocationName ?? BtnLocations.Text, hasSearch: true));
+                    Application.Current.MainPage = new NavigationPage(new ListingsPage(_selectedLocationUuid, _selectedLocationName ?? BtnLocations.Text, isLocation: true));
                 }
                 return;
             }
@@ -246,7 +246,7 @@ namespace PortalMobile.Views
         private async void DeltiaTypou_Clicked(object sender, EventArgs e)
         {
             if (navigationDrawer != null) navigationDrawer.IsOpen = false;
-            await Navigation.PushAsync(new Views.MainPage());
+            await Navigation.PushAsync(new MainPage());
         }
 
         // Drawer → ΕΠΙΜΕΛΗΤΗΡΙΟ (open in browser)

@@ -1,0 +1,8 @@
+namespace PortalMobile.ViewModels
+{
+    public class FileViewModel
+    {
+        public string FileName { get; set; }
+        public string FileUrl { get; set; }
+    }
+}

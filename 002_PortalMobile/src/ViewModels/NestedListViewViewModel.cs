@@ -34,18 +34,8 @@ namespace PortalMobile.ViewModels
             set { SetProperty(ref firstLevelMenuItems, value); }
         }
 
-        // A first-level item shows or hides its second level, or opens its target when it has none.
-        public Command OuterListTapCommand { get; } = new Command<MenuItemViewModel>(async item =>
-        {
-            if (item.SecondLevelMenuItems.Count > 0)
-            {
-                item.IsInnerListVisible = !item.IsInnerListVisible;
-            }
-            else
-            {
-                await item.OpenTarget();
-            }
-        });
+        // A first-level item shows or hides its second level.
+        public Command OuterListTapCommand { get; } = new Command<MenuItemViewModel>(item => item.IsInnerListVisible = !item.IsInnerListVisible);
 
         public async Task PopulateDataFromApi()
         {

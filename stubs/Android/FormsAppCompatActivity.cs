@@ -13,6 +13,12 @@ namespace Xamarin.Forms.Platform.Android
         protected void LoadApplication(Application application)
         {
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (_, alert) => Alert = alert);
+            // A scroll view's scroll ends at once, as its renderer would report it.
+            application.DescendantAdded += (_, e) =>
+            {
+                if (e.Element is IScrollViewController scrollView)
+                    scrollView.ScrollToRequested += (__, ___) => scrollView.SendScrollFinished();
+            };
             application.PropertyChanged += (_, e) =>
             {
                 if (e.PropertyName == nameof(Application.MainPage))

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using PortalMobile.Helpers;
 using PortalMobile.Views;
 using Xamarin.Forms;
@@ -226,6 +227,8 @@ namespace PortalMobile.Tests
             screen = phone.Run("tap Νέο πρόγραμμα");
             Assert.StartsWith("== ArticleDetailPage", screen);
             Assert.Contains("Ανοίγει το νέο πρόγραμμα ενίσχυσης", screen);
+            // Back on the list, its articles are loaded again and each still shows once.
+            Assert.Single(Regex.Matches(phone.Run("back"), "Νέο πρόγραμμα ενίσχυσης"));
         }
 
         [Fact]

@@ -48,6 +48,9 @@ namespace PortalMobile.DataService
 
             if (x != null)
             {
+                // The shared list is refilled in place, so a second call does not add the same
+                // articles again; a failed fetch keeps the ones already shown.
+                articleListPageViewModel.LatestStories.Clear();
                 foreach (var item in x.pages.data)
                 {
                     string newPhoto = "";
@@ -62,8 +65,6 @@ namespace PortalMobile.DataService
                         newPhoto = item.attributes.cover.data?.attributes.url;
                     }
 
-                    // Entries are appended to the shared list and never cleared, so every call
-                    // adds the fetched articles again after those already there.
                     articleListPageViewModel.LatestStories.Add(new ArticleListPageViewModel
                     {
                         ArticleTitle = item.attributes.title,

@@ -63,8 +63,9 @@ namespace PortalMobile.Views
             // Dates have their hyphens stripped and a UTC time appended, e.g. "2024-05-10" becomes
             // "20240510T000000Z"; a null EventStart yields just "T000000Z".
             var eventStart = viewModel?.EventStart?.Replace("-", "") + "T000000Z";
-            // T240000Z marks the end of the last event day, so the range covers whole days.
-            var eventTo = viewModel?.EventTo?.Replace("-", "") + "T240000Z";
+            // T240000Z marks the end of the last event day, so the range covers whole days; an
+            // event without an end date ends on its start day.
+            var eventTo = (string.IsNullOrEmpty(viewModel?.EventTo) ? viewModel?.EventStart : viewModel.EventTo)?.Replace("-", "") + "T240000Z";
 
             Device.OpenUri(new Uri("https://www.google.com/calendar/render?action=TEMPLATE&text=" + articleName + "&dates=" + eventStart + "/" + eventTo));
         }

@@ -37,19 +37,28 @@ namespace PortalMobile.Views
             {
                 var client = new LornetorAPIClient();
                 var locationUuid = await client.GetListingLocationUuidByNameAsync(locationName);
-                // A null or empty reply leaves the identifier null, so only the name is kept.
-                if (!string.IsNullOrEmpty(locationUuid))
+                // A null or empty reply leaves the identifier null; a reply for a location that
+                // is no longer the selected one is dropped.
+                if (!string.IsNullOrEmpty(locationUuid) && _selectedLocationName == locationName)
                 {
                     _selectedLocationUuid = locationUuid;
                 }
             }
             catch (Exception)
             {
-                // The selection keeps the location name only when the lookup fails.
+                // A failed lookup leaves the identifier null.
             }
 
             LocationsMenu.IsVisible = false;
             LocationsMenu.Opacity = 0;
+
+            // Without an identifier the search would ignore the location the button shows, so the
+            // button goes back to all locations and the user is told.
+            if (_selectedLocationUuid == null && _selectedLocationName == locationName)
+            {
+                BtnLocations.Text = "Όλες οι Τοποθεσίες";
+                await DisplayAlert("Τοποθεσίες", "Δεν βρέθηκε τοποθεσία: " + locationName, "OK");
+            }
         }
     }
 }

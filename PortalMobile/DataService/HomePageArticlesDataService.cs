@@ -9,7 +9,7 @@ namespace PortalMobile.DataService
 
     public class HomePageArticlesDataService
     {
-        private static HomePageArticlesDataService featuredArticlesDataService = null;
+        private static HomePageArticlesDataService homePageArticlesDataService = null;
 
         ArticleListPageViewModel articleListPageViewModel = new ArticleListPageViewModel()
         {
@@ -26,7 +26,7 @@ namespace PortalMobile.DataService
         {
             // Lazy creation is not locked, so two threads reaching it at once can each build their
             // own instance.
-            get { return featuredArticlesDataService ?? (featuredArticlesDataService = new HomePageArticlesDataService()); }
+            get { return homePageArticlesDataService ?? (homePageArticlesDataService = new HomePageArticlesDataService()); }
         }
 
         public ArticleListPageViewModel ArticleListPageViewModel
@@ -43,15 +43,15 @@ namespace PortalMobile.DataService
         public async Task<ArticleListPageViewModel> PopulateDataFromApi ()
         {
 
-                Backend.APIClient current = new Backend.APIClient(null);
-                Models.HomePageData x = await current.GetLatestArticles();
+                Backend.APIClient apiClient = new Backend.APIClient(null);
+                Models.HomePageData homePageData = await apiClient.GetLatestArticles();
 
-            if (x != null)
+            if (homePageData != null)
             {
                 // The shared list is refilled in place, so a second call does not add the same
                 // articles again; a failed fetch keeps the ones already shown.
                 articleListPageViewModel.LatestStories.Clear();
-                foreach (var item in x.pages.data)
+                foreach (var item in homePageData.pages.data)
                 {
                     string newPhoto = "";
                     // Articles without a cover fall back to the bundled logo image; an article

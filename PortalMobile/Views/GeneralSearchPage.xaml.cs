@@ -37,7 +37,7 @@ namespace PortalMobile.Views
             var text = (sender as InputView).Text;
 
             // Accents are stripped before the query is sent, so the search ignores them.
-            SearchText = StringInsentive.RemoveAccent(text);            
+            SearchText = StringInsensitive.RemoveAccent(text);            
 
             await SearchDataService.Instance.PopulateDataFromApi(SearchText);
 

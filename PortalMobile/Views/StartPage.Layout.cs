@@ -22,7 +22,7 @@ namespace PortalMobile.Views
         private SfButton isOpenButton;
         private SfButton generalSearch;
         private SfButton telephoneButton;
-        private SfButton accessibility;
+        private SfButton privacyButton;
         private SfButton facebookButton;
         private SfButton instagramButton;
         #endregion
@@ -44,7 +44,7 @@ namespace PortalMobile.Views
             isOpenButton = new SfButton();
             generalSearch = new SfButton();
             telephoneButton = new SfButton();
-            accessibility = new SfButton();
+            privacyButton = new SfButton();
             facebookButton = new SfButton();
             instagramButton = new SfButton();
 
@@ -778,7 +778,7 @@ namespace PortalMobile.Views
             drawerContentView.BackgroundColor = new Color(0.9450980424880981, 0.9450980424880981, 0.9450980424880981, 1);
             StackLayout contentLayout = new StackLayout { Spacing = 10, Padding = new Thickness(20, 10, 20, 10) };
 
-            Button button1 = new Button
+            Button homeButton = new Button
             {
                 Text = "Αρχική",
                 TextTransform = TextTransform.None,
@@ -789,10 +789,10 @@ namespace PortalMobile.Views
                 HeightRequest = 40,
             };
 
-            button1.Clicked += HomeButton_Clicked;
-            contentLayout.Children.Add(button1);
+            homeButton.Clicked += HomeButton_Clicked;
+            contentLayout.Children.Add(homeButton);
 
-            Button button2 = new Button
+            Button discoverButton = new Button
             {
                 Text = "Ανακαλύψτε",
                 TextTransform = TextTransform.None,
@@ -803,11 +803,11 @@ namespace PortalMobile.Views
                 HeightRequest = 40,
             };
 
-            button2.Clicked += DiscoverButton_Clicked;
-            contentLayout.Children.Add(button2);
+            discoverButton.Clicked += DiscoverButton_Clicked;
+            contentLayout.Children.Add(discoverButton);
 
 
-            Button button3 = new Button
+            Button projectDescriptionButton = new Button
             {
                 Text = "Περιγραφή Έργου",
                 TextTransform = TextTransform.None,
@@ -818,10 +818,10 @@ namespace PortalMobile.Views
                 HeightRequest = 40,
             };
 
-            button3.Clicked += ProjectDescriptionButton_Clicked;
-            contentLayout.Children.Add(button3);
+            projectDescriptionButton.Clicked += ProjectDescriptionButton_Clicked;
+            contentLayout.Children.Add(projectDescriptionButton);
 
-            Button button4 = new Button
+            Button deltiaTypouButton = new Button
             {
                 Text = "Δελτία Τύπου",
                 TextTransform = TextTransform.None,
@@ -832,10 +832,10 @@ namespace PortalMobile.Views
                 HeightRequest = 40,
             };
 
-            button4.Clicked += DeltiaTypou_Clicked;
-            contentLayout.Children.Add(button4);
+            deltiaTypouButton.Clicked += DeltiaTypou_Clicked;
+            contentLayout.Children.Add(deltiaTypouButton);
 
-            Button button5 = new Button
+            Button epimelitirioButton = new Button
             {
                 Text = "Επιμελητήριο",
                 TextTransform = TextTransform.None,
@@ -846,10 +846,10 @@ namespace PortalMobile.Views
                 HeightRequest = 40,
             };
 
-            button5.Clicked += EpimelitirioButton_Clicked;
-            contentLayout.Children.Add(button5);
+            epimelitirioButton.Clicked += EpimelitirioButton_Clicked;
+            contentLayout.Children.Add(epimelitirioButton);
 
-            Button button6 = new Button
+            Button epixeiriseisButton = new Button
             {
                 Text = "Επιχειρήσεις",
                 TextTransform = TextTransform.None,
@@ -860,10 +860,10 @@ namespace PortalMobile.Views
                 HeightRequest = 40,
             };
 
-            button6.Clicked += EpixeiriseisButton_Clicked;
-            contentLayout.Children.Add(button6);
+            epixeiriseisButton.Clicked += EpixeiriseisButton_Clicked;
+            contentLayout.Children.Add(epixeiriseisButton);
 
-            Button button7 = new Button
+            Button epikoinoniaButton = new Button
             {
                 Text = "Επικοινωνία",
                 TextTransform = TextTransform.None,
@@ -874,8 +874,8 @@ namespace PortalMobile.Views
                 HeightRequest = 40,
             };
 
-            button7.Clicked += EpikoinoniaButton_Clicked;
-            contentLayout.Children.Add(button7);
+            epikoinoniaButton.Clicked += EpikoinoniaButton_Clicked;
+            contentLayout.Children.Add(epikoinoniaButton);
 
 
 
@@ -946,16 +946,16 @@ namespace PortalMobile.Views
             Grid.SetColumn(group, 0);
             Grid.SetRow(group, 2);
 
-            accessibility.Style = (Style)Application.Current.Resources["TransparentButtonStyle"];
-            accessibility.HorizontalOptions = LayoutOptions.Start;
-            accessibility.VerticalOptions = LayoutOptions.Center;
-            Grid.SetColumn(accessibility, 1);
-            Grid.SetColumnSpan(accessibility, 2);
-            Grid.SetRow(accessibility, 2);
-            accessibility.Text = "Πολιτική Προστασίας";
-            accessibility.FontSize = 13;
-            accessibility.HorizontalTextAlignment = TextAlignment.Start;
-            accessibility.Clicked += privacy_Clicked;
+            privacyButton.Style = (Style)Application.Current.Resources["TransparentButtonStyle"];
+            privacyButton.HorizontalOptions = LayoutOptions.Start;
+            privacyButton.VerticalOptions = LayoutOptions.Center;
+            Grid.SetColumn(privacyButton, 1);
+            Grid.SetColumnSpan(privacyButton, 2);
+            Grid.SetRow(privacyButton, 2);
+            privacyButton.Text = "Πολιτική Προστασίας";
+            privacyButton.FontSize = 13;
+            privacyButton.HorizontalTextAlignment = TextAlignment.Start;
+            privacyButton.Clicked += privacy_Clicked;
 
             facebookButton.Style = (Style)Application.Current.Resources["SocialIconButtonStyle"];
             facebookButton.Text = (string)Application.Current.Resources["FaceBook"];
@@ -1004,7 +1004,7 @@ namespace PortalMobile.Views
             footerGrid.Children.Add(telephoneIcon);
             footerGrid.Children.Add(telephoneButton);
             footerGrid.Children.Add(group);
-            footerGrid.Children.Add(accessibility);
+            footerGrid.Children.Add(privacyButton);
             footerGrid.Children.Add(facebookButton);
             footerGrid.Children.Add(youtubeImage);
             footerGrid.Children.Add(instagramButton);

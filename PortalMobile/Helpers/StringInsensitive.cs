@@ -1,6 +1,6 @@
 namespace PortalMobile.Helpers
 {
-    public static class StringInsentive
+    public static class StringInsensitive
     {
         /// <summary>
         /// Only case-folds. Accented letters are unchanged, and null text throws. Example: "ς" and

@@ -123,7 +123,7 @@ namespace PortalMobile
 
         private async void CategoriesButton_Clicked(object sender, EventArgs e)
          {
-             // 1) grab the ScrollView
+             // grab the ScrollView
             var headerScroll = this.FindByName<ScrollView>("DrawerScroll")
                                ?? navigationDrawer.DrawerHeaderView?.FindByName<ScrollView>("HeaderScroll");
             var submenu      = this.FindByName<StackLayout>("CategoriesSubmenu");

@@ -66,8 +66,7 @@ namespace PortalMobile.Backend
                     var JsonData = await response.Content.ReadAsStringAsync();
                     // The result is null when the body is the JSON literal null; callers see that
                     // the same way as a failed request.
-                    DrupalArticlesData? articles = JsonConvert.DeserializeObject<DrupalArticlesData>(JsonData);
-                    return articles;
+                    return JsonConvert.DeserializeObject<DrupalArticlesData>(JsonData);
                 }
                 else
                 {
@@ -94,8 +93,7 @@ namespace PortalMobile.Backend
             if (response.IsSuccessStatusCode)
             {
                 var JsonData = await response.Content.ReadAsStringAsync();
-                SingleDrupalArticleData? article = JsonConvert.DeserializeObject<SingleDrupalArticleData>(JsonData);
-                return article;
+                return JsonConvert.DeserializeObject<SingleDrupalArticleData>(JsonData);
             }
             else
             {
@@ -115,9 +113,8 @@ namespace PortalMobile.Backend
                 if (response.IsSuccessStatusCode)
                 {
                     var JsonData = await response.Content.ReadAsStringAsync();
-                    SingleDrupalFileData? image = JsonConvert.DeserializeObject<SingleDrupalFileData>(JsonData);
                     // Only the inner resource object is returned, not the document wrapper.
-                    return image?.data;
+                    return JsonConvert.DeserializeObject<SingleDrupalFileData>(JsonData)?.data;
                 }
                 else
                 {
@@ -144,8 +141,7 @@ namespace PortalMobile.Backend
                 if (response.IsSuccessStatusCode)
                 {
                     var JsonData = await response.Content.ReadAsStringAsync();
-                    DrupalListingsData? listings = JsonConvert.DeserializeObject<DrupalListingsData>(JsonData);
-                    return listings;
+                    return JsonConvert.DeserializeObject<DrupalListingsData>(JsonData);
                 }
 
                 return null;
@@ -343,8 +339,7 @@ namespace PortalMobile.Backend
                 var jo = JObject.Parse(json);
                 // The result is null if the attribute is absent. The value is returned as text so
                 // it can go straight into a query.
-                var tid = jo["data"]?["attributes"]?["drupal_internal__tid"]?.ToString();
-                return tid;
+                return jo["data"]?["attributes"]?["drupal_internal__tid"]?.ToString();
             }
             catch (Exception)
             {

@@ -49,7 +49,7 @@ namespace PortalMobile.DataService
         {
             var apiClient = new Backend.LornetorAPIClient();
 
-            // 1. Fetch from Drupal
+            // Fetch from Drupal
             var response = await apiClient.GetArticleByIdAsync(articleId);
             // When nothing comes back, the view model keeps the previously shown article.
             if (response?.data == null) return;

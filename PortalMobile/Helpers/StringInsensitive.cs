@@ -8,8 +8,7 @@ namespace PortalMobile.Helpers
         /// </summary>
         public static string RemoveAccent(this string text)
         {
-            var res = text.ToUpperInvariant().ToLowerInvariant();
-            return res;
+            return text.ToUpperInvariant().ToLowerInvariant();
         }
     }
 }

@@ -32,7 +32,6 @@ namespace PortalMobile.Views
 
         async void Handle_MonthChanged (object sender, MonthChangedEventArgs e)
         {
-            DateTime previousValue = e.PreviousValue;
             DateTime currentValue = e.CurrentValue;
 
             DateTime startOfMonth = new DateTime(currentValue.Year, currentValue.Month, 1);
@@ -58,8 +57,7 @@ namespace PortalMobile.Views
             if(e.InlineEvent != null)
             {
                 // The article id is carried in the event's AutomationId.
-                var articleDetailPage = new ArticleDetailPage(e.InlineEvent.AutomationId);
-                await Application.Current.MainPage.Navigation.PushAsync(articleDetailPage);
+                await Application.Current.MainPage.Navigation.PushAsync(new ArticleDetailPage(e.InlineEvent.AutomationId));
             }
         }
 

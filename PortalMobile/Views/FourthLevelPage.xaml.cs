@@ -39,7 +39,7 @@ namespace PortalMobile.Views
             foreach(MenuItemViewModel item in items)
             {
                 // Each child row gets the page's ParentTitle as well.
-                var VM = new FourthLevelViewModel()
+                viewModel.FourthLevelItems.Add(new FourthLevelViewModel()
                 {
                     MenuItemId = item.MenuItemID,
                     MenuTitle = item.Title,
@@ -47,9 +47,7 @@ namespace PortalMobile.Views
                     CategoryId = item.Category?.id,
                     PageId = item.Page?.id,
                     Url = item.Url,
-                };
-
-                viewModel.FourthLevelItems.Add(VM);
+                });
             }
 
             BindingContext = viewModel;

@@ -111,7 +111,7 @@ namespace PortalMobile.Views
                 }
             };
 
-            Frame titleLayout = new Frame { Content = titleLayoutContainer, Padding = 24, HasShadow = false, CornerRadius = 10, BackgroundColor = new Color(0.0, 0.0, 0.0, 1), Opacity = 0.55 };
+            Frame titleLayout = new Frame { Content = titleLayoutContainer, Padding = 24, HasShadow = false, CornerRadius = 10, BackgroundColor = Color.Black, Opacity = 0.55 };
             Grid.SetRow(titleLayout, 0);
             CenterGrid.Children.Add(titleLayout);
 
@@ -762,7 +762,7 @@ namespace PortalMobile.Views
             headerView.BackgroundColor = new Color(0.9450980424880981, 0.9450980424880981, 0.9450980424880981, 1);
             if (Device.RuntimePlatform == Device.iOS)
                 headerView.Padding = new Thickness(20);
-            var image = new Image
+            headerView.Children.Add(new Image
             {
                 Source = "logo5.png",
                 HorizontalOptions = LayoutOptions.Center,
@@ -770,7 +770,7 @@ namespace PortalMobile.Views
                 Margin = new Thickness(0, 0, 0, 10),
                 HeightRequest = 100
 
-            }; headerView.Children.Add(image);
+            });
             navigationDrawer.DrawerHeaderView = headerView;
 
             // Create and initialize a content view.

@@ -6,7 +6,7 @@ using System.Net.Http;
 using Newtonsoft.Json;
 using PortalMobile.ViewModels;
 using PortalMobile.DataService;
-using PortalMobile.Parameters; // ✅ ServiceResources για social URLs, ListingCategories
+using PortalMobile.Parameters; // ServiceResources για social URLs, ListingCategories
 
 namespace PortalMobile.Views
 {

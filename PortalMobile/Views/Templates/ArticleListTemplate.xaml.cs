@@ -28,19 +28,19 @@ namespace PortalMobile.Views.Templates
 
         public object ParentBindingContext
         {
-            get { return (object)GetValue(ParentBindingContextProperty); }
+            get { return GetValue(ParentBindingContextProperty); }
             set { SetValue(ParentBindingContextProperty, value); }
         }
 
         public object ParentElement
         {
-            get { return (object)GetValue(ParentElementProperty); }
+            get { return GetValue(ParentElementProperty); }
             set { SetValue(ParentElementProperty, value); }
         }
 
         public object ChildElement
         {
-            get { return (object)GetValue(ChildElementProperty); }
+            get { return GetValue(ChildElementProperty); }
             set { SetValue(ChildElementProperty, value); }
         }
 

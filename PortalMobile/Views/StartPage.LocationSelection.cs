@@ -53,8 +53,9 @@ namespace PortalMobile.Views
             LocationsMenu.Opacity = 0;
 
             // Without an identifier the search would ignore the location the button shows, so the
-            // button goes back to all locations and the user is told.
-            if (_selectedLocationUuid == null && _selectedLocationName == locationName)
+            // button goes back to all locations and the user is told. The all-locations entry
+            // needs no identifier.
+            if (_selectedLocationUuid == null && _selectedLocationName == locationName && locationName != "Όλες οι Τοποθεσίες")
             {
                 BtnLocations.Text = "Όλες οι Τοποθεσίες";
                 await DisplayAlert("Τοποθεσίες", "Δεν βρέθηκε τοποθεσία: " + locationName, "OK");

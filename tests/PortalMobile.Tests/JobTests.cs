@@ -16,10 +16,16 @@ namespace PortalMobile.Tests
         [Fact]
         public void StartPage()
         {
-            var screen = new Phone.Device().Start();
+            var phone = new Phone.Device();
+            var screen = phone.Start();
             Assert.StartsWith("== StartPage", screen);
             foreach (var shown in new[] { "Τι ψάχνετε;", "[Όλες οι Κατηγορίες]", "[Όλες οι Τοποθεσίες]", "[Αναζήτηση]", "[☰]" })
                 Assert.Contains(shown, screen);
+            // The locations menu's own first entry chooses all locations, with no alert.
+            screen = phone.Go("tap Όλες οι Τοποθεσίες\ntap Όλες οι Τοποθεσίες #2");
+            Assert.Contains("[Όλες οι Τοποθεσίες]", screen);
+            Assert.DoesNotContain("ALERT", screen);
+            Assert.Equal(11, App.Rows(phone.Run("tap Αναζήτηση")));
         }
 
         [Fact]
